@@ -43,7 +43,7 @@ public static class Program
                 return;
             case "press" when key:
                 Input.Press(code);
-                Frame();
+                Engine.Step();
                 Input.Release(code);
                 Frame();
                 return;
