@@ -37,6 +37,7 @@ public abstract class Game : IDisposable
             }
         }
         PlayerPrefs.file = prefsFile;
+        UnityEngine.Random.InitState(2026);
         Console.SetOut(Output);
         Program.Start();
     }
@@ -55,6 +56,35 @@ public abstract class Game : IDisposable
     protected static string Text(string name)
     {
         return Find(name).GetComponent<Text>().text;
+    }
+
+    protected static GameObject Bike { get { return Find("MotorBike"); } }
+
+    protected static GameObject Enemy
+    {
+        get { return Engine.Objects.FirstOrDefault(o => o.activeInHierarchy && o.GetComponent<AIScripts>() != null); }
+    }
+
+    protected static GameObject[] Active(string tag)
+    {
+        return Engine.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
+    }
+
+    // From the main menu to a Desert race, past the mission panel.
+    protected static void Race(string level = "Level1")
+    {
+        Do("press Play", "press Select", "press Desert", "press " + level, "wait 4.1");
+    }
+
+    // Tilts toward the enemy car a frame at a time, as a player following it would, until done.
+    protected static bool Chase(Func<bool> done)
+    {
+        for (int frame = 0; frame < 2000 && !done(); frame++)
+        {
+            float dx = Enemy.transform.position.x - Bike.transform.position.x;
+            Do(FormattableString.Invariant($"tilt {Math.Clamp(dx / 2, -0.5f, 0.5f)}"));
+        }
+        return done();
     }
 
     public void Dispose()

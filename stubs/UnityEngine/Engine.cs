@@ -13,6 +13,7 @@ namespace UnityEngine
         public const float Frame = 0.02f;
         public static Action<int> Build;   // the host's scene builder, called with the scene index
         public static int errors;          // exceptions thrown by the scripts, printed as they happen
+        internal static double clock;      // game time in seconds, kept exact for Invoke
         internal static List<GameObject> objects = new List<GameObject>();
         internal static List<Call> invokes = new List<Call>();
         static HashSet<(Collider, Collider)> touching = new HashSet<(Collider, Collider)>();
@@ -22,7 +23,7 @@ namespace UnityEngine
         {
             public MonoBehaviour target;
             public string method;
-            public float due;
+            public double due;
         }
 
         public static IEnumerable<GameObject> Objects { get { return objects; } }
@@ -46,7 +47,7 @@ namespace UnityEngine
         public static bool Step()
         {
             Time.deltaTime = Frame * Time.timeScale;
-            Time.time += Time.deltaTime;
+            clock += 0.02 * Time.timeScale;
             for (List<MonoBehaviour> fresh; (fresh = Live().Where(b => !b.started).ToList()).Count > 0;)
                 foreach (MonoBehaviour b in fresh.Where(b => b.gameObject.activeInHierarchy))
                 {
@@ -59,7 +60,7 @@ namespace UnityEngine
                 Physics();
             }
             Each("Update");
-            List<Call> due = invokes.Where(c => c.due <= Time.time).OrderBy(c => c.due).ToList();
+            List<Call> due = invokes.Where(c => c.due <= clock + 1e-6).OrderBy(c => c.due).ToList();
             invokes.RemoveAll(due.Contains);
             foreach (Call c in due.Where(c => !c.target.gameObject.destroyed))
                 Send(c.target, c.method);
@@ -92,22 +93,22 @@ namespace UnityEngine
                 rb.transform.position = rb.transform.position + rb.velocity * Frame;
             }
             List<Collider> cols = objects.Where(o => o.activeInHierarchy).Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
-            var now = new HashSet<(Collider, Collider)>();
+            HashSet<(Collider, Collider)> last = touching;
+            touching = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < cols.Count; i++)
                 for (int j = i + 1; j < cols.Count; j++)
                 {
                     Collider a = cols[i], b = cols[j];
                     if (!(a.isTrigger || b.isTrigger) || !a.gameObject.activeInHierarchy || !b.gameObject.activeInHierarchy || !a.Overlaps(b))
                         continue;
-                    now.Add((a, b));
-                    if (touching.Contains((a, b)))
+                    touching.Add((a, b));
+                    if (last.Contains((a, b)))
                         continue;
                     foreach (MonoBehaviour m in a.gameObject.components.OfType<MonoBehaviour>().ToList())
                         Send(m, "OnTriggerEnter", b);
                     foreach (MonoBehaviour m in b.gameObject.components.OfType<MonoBehaviour>().ToList())
                         Send(m, "OnTriggerEnter", a);
                 }
-            touching = now;
         }
 
         internal static void Send(MonoBehaviour b, string message, params object[] args)
@@ -127,9 +128,12 @@ namespace UnityEngine
             }
         }
 
-        // Awake the first time, then OnEnable, for each script of go and its active children.
+        // Awake the first time, then OnEnable, for each script of go and its active children;
+        // or OnDisable, and go's overlaps end, so that it enters again when it comes back.
         internal static void Switch(GameObject go, bool on)
         {
+            if (!on)
+                touching.RemoveWhere(p => p.Item1.gameObject == go || p.Item2.gameObject == go);
             foreach (MonoBehaviour b in go.components.OfType<MonoBehaviour>().ToList())
                 if (on)
                     Wake(b);

@@ -116,7 +116,7 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.invokes.Add(new Engine.Call { target = this, method = methodName, due = Time.time + time });
+            Engine.invokes.Add(new Engine.Call { target = this, method = methodName, due = Engine.clock + time });
         }
     }
 

@@ -100,7 +100,7 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float timeScale = 1, deltaTime, time;
+        public static float timeScale = 1, deltaTime;
     }
 
     public static class Debug
