@@ -70,6 +70,15 @@ public abstract class Game : IDisposable
         return Engine.Objects.Where(o => o.activeInHierarchy && o.tag == tag).ToArray();
     }
 
+    // A traffic car from the pool, put at x and dz ahead of the bike, as a wave puts its cars.
+    protected static GameObject PlaceCar(float x, float dz)
+    {
+        GameObject car = ObjectPoolerScript.current.GetPooledObjectType1();
+        car.transform.position = new Vector3(x, 0, Bike.transform.position.z + dz);
+        car.SetActive(true);
+        return car;
+    }
+
     // From the main menu to a Desert race, past the mission panel.
     protected static void Race(string level = "Level1")
     {

@@ -61,9 +61,7 @@ public class MissionTests : Game
     public void RestartMenuAndEscapeLeaveTheRace()
     {
         Race();
-        GameObject car = ObjectPoolerScript.current.GetPooledObjectType3();
-        car.transform.position = Bike.transform.position;
-        car.SetActive(true);
+        PlaceCar(Bike.transform.position.x, 0);
         Do("wait 5", "press RestartBtn");
         Assert.Equal(5, Application.loadedLevel);
         Assert.False(ScoreManager.GameOver);

@@ -40,6 +40,7 @@ public class RaceTests : Game
         Assert.InRange(Active("Bullet").Length, 4, 6);
         Assert.Contains(Engine.Objects, o => o.activeInHierarchy && o.name == "Shell");
         Assert.Equal("FiringAnim", Find("Gun").GetComponent<Animation>().clip.name);
+        Assert.True(Find("Gun").GetComponent<Animation>().isPlaying);
         Do("release Fire", "wait 2.5");
         Assert.Empty(Active("Bullet"));
         Assert.DoesNotContain(Engine.Objects, o => o.activeInHierarchy && o.name == "Shell");
@@ -73,9 +74,7 @@ public class RaceTests : Game
     {
         Race();
         Do("wait 1");
-        GameObject car = ObjectPoolerScript.current.GetPooledObjectType1();
-        car.transform.position = new Vector3(Bike.transform.position.x, 0, Bike.transform.position.z + 10);
-        car.SetActive(true);
+        GameObject car = PlaceCar(Bike.transform.position.x, 10);
         for (int i = 0; i < 12; i++)
             Do("press F");
         Do("wait 0.1");
@@ -83,9 +82,7 @@ public class RaceTests : Game
         Do("press F", "wait 0.1");
         Assert.True(car.GetComponent<VehicleMovement>().Fire.activeSelf);
         Assert.False(car.GetComponent<Collider>().isTrigger);
-        car = ObjectPoolerScript.current.GetPooledObjectType2();
-        car.transform.position = new Vector3(Lanes[0], 0, Bike.transform.position.z + 300);
-        car.SetActive(true);
+        car = PlaceCar(Lanes[0], 300);
         Do("wait 0.1");
         Assert.Equal(0, car.GetComponent<Rigidbody>().velocity.z);
     }
@@ -94,9 +91,7 @@ public class RaceTests : Game
     public void RidingIntoACarEndsTheRace()
     {
         Race();
-        GameObject car = ObjectPoolerScript.current.GetPooledObjectType3();
-        car.transform.position = Bike.transform.position;
-        car.SetActive(true);
+        PlaceCar(Bike.transform.position.x, 0);
         Do("wait 0.1");
         Assert.True(ScoreManager.GameOver);
         Assert.True(Find("Fire").activeSelf);

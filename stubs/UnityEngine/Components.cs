@@ -1,6 +1,6 @@
 // Stand-in for Unity's physics, camera, rendering, sound and animation components (not Unity's code),
-// with only the members that the scripts and the player call. Nothing is drawn or heard: a sound or an
-// animation only records that it plays. Engine.cs moves the rigidbodies and reports trigger overlaps.
+// with only the members that the scripts and the player call. Nothing is drawn or heard; an animation
+// records that it plays. Engine.cs moves the rigidbodies and reports trigger overlaps.
 
 namespace UnityEngine
 {
@@ -83,25 +83,22 @@ namespace UnityEngine
         public static float volume = 1;
     }
 
+    // Nothing is heard: the scripts pick a clip and a volume, and play or stop it.
     public class AudioSource : Component
     {
         public AudioClip clip;
         public float volume = 1;
-        public bool isPlaying;
 
         public void Play()
         {
-            isPlaying = true;
         }
 
         public void PlayDelayed(float delay)
         {
-            isPlaying = true;
         }
 
         public void Stop()
         {
-            isPlaying = false;
         }
     }
 

@@ -10,7 +10,7 @@ namespace UnityEngine
 {
     public static class Engine
     {
-        public const float Frame = 0.02f;
+        const float Frame = 0.02f;
         public static Action<int> Build;   // the host's scene builder, called with the scene index
         public static int errors;          // exceptions thrown by the scripts, printed as they happen
         internal static double clock;      // game time in seconds, kept exact for Invoke
