@@ -114,6 +114,7 @@ public static class Scenes
             button = Tap(canvas, "Level" + (i + 1), () => ui.LevelNo(button));
             levels.LevelBtnsLock[i] = Child(button, "Lock" + (i + 1));
         }
+        Tap(canvas, "Back", ui.Location);
     }
 
     static void Race(UiFunctions ui)

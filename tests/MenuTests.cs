@@ -16,6 +16,8 @@ public class MenuTests : Game
         Assert.Equal(3, Application.loadedLevel);
         Do("press Escape");
         Assert.Equal(2, Application.loadedLevel);
+        Do("press Snowy", "press Back");
+        Assert.Equal(2, Application.loadedLevel);
         Do("press Escape", "press Escape");
         Assert.Equal(0, Application.loadedLevel);
         Do("press Escape", "press Yes");
