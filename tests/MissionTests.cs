@@ -70,12 +70,21 @@ public class MissionTests : Game
         GameManager.TimeRemaining = 0;
         Do("wait 6.5", "press Menu");
         Assert.Equal(2, Application.loadedLevel);
-        Do("press Greenery", "press Level1");
+        Do("press Greenery", "press Level1", "wait 4.1", "hold Accelerator", "wait 6", "release Accelerator");
         Assert.Equal(4, Application.loadedLevel);
+        Assert.NotEqual(0, GameManager.Score);
+        PlaceCar(Bike.transform.position.x, 0);
+        Do("wait 2");
+        Assert.True(ScoreManager.GameOver);
         Output.GetStringBuilder().Clear();
         Do("press Escape");
         Assert.Equal(1, Application.loadedLevel);
         Assert.Contains("AdMob: interstitial shown", Output.ToString());
+        Do("press Select", "press Desert", "press Level1", "wait 5");
+        Assert.Null(Find("LevelToPlayPanel"));
+        Assert.Null(Find("GameOverPanel"));
+        Assert.True(GameManager.GameStart);
+        Assert.Equal("0", Text("ScoreTxt"));
     }
 
     [Fact]

@@ -109,6 +109,12 @@ public class UiFunctions : MonoBehaviour
 
             if (Application.loadedLevel > 3)
             {
+                GameManager.Score = 0;
+                GameManager.EnemiesKilled = 0;
+                GameManager.GameStart = false;
+                PlayerMovement.speed = 20;
+                ScoreManager.GameOver = false;
+                Time.timeScale = 1;
                 LoadImage.gameObject.SetActive(true);
                 AdmobAd.Instance().ShowInterstitialAd();
                 AdmobAd.Instance().LoadInterstitialAd();
