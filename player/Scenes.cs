@@ -261,6 +261,7 @@ public static class Scenes
         Box(template, 2, 2, 4, true, "Traffic");
         template.AddComponent<AudioSource>();
         template.AddComponent<Animation>();
+        template.AddComponent<Renderer>();
         vehicle.Fire = Child(template, "Fire", false);
         vehicle.Explosion = Child(template, "Explosion", false);
         score.BulletEffect = Child(template, "BulletEffect", false);

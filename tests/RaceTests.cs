@@ -85,6 +85,11 @@ public class RaceTests : Game
         car = PlaceCar(Lanes[0], 300);
         Do("wait 0.1");
         Assert.Equal(0, car.GetComponent<Rigidbody>().velocity.z);
+        car = PlaceCar(Lanes[1], 400);
+        Do("wait 0.1");
+        Assert.False(car.GetComponent<Renderer>().enabled);
+        Do("hold Accelerator", "wait 1");
+        Assert.True(car.activeSelf && car.GetComponent<Renderer>().enabled);
     }
 
     [Fact]

@@ -60,6 +60,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         public Material material = new Material();
+        public bool enabled = true;
     }
 
     public class AudioClip : Object

@@ -22,11 +22,11 @@ public class ScoreManager : MonoBehaviour {
 
         if (transform.position.z - Bike.transform.position.z > 350)
         {
-            gameObject.SetActive(false);
+            GetComponent<Renderer>().enabled = false;
         }
         else
         {
-            gameObject.SetActive(true);
+            GetComponent<Renderer>().enabled = true;
         }
     }
 
