@@ -14,7 +14,7 @@ public class MenuTests : Game
         Assert.Null(Find("QuitPanel"));
         Do("press Play", "press Select", "press Snowy");
         Assert.Equal(3, Application.loadedLevel);
-        Do("press Escape");
+        Do("hold Escape", "wait 0.5", "release Escape");
         Assert.Equal(2, Application.loadedLevel);
         Do("press Snowy", "press Back");
         Assert.Equal(2, Application.loadedLevel);

@@ -94,7 +94,7 @@ public class UiFunctions : MonoBehaviour
             }
         }
 
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             if (Application.loadedLevel == 0)
             {
