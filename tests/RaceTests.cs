@@ -138,6 +138,7 @@ public class RaceTests : Game
         float[] taken = Active("Traffic").Select(car => car.transform.position.x).ToArray();
         float lane = Lanes.OrderBy(x => Math.Abs(x - Enemy.transform.position.x)).First();
         Assert.InRange(Enemy.transform.position.x, lane - 0.36f, lane + 0.36f);
+        Assert.False(AIScripts.TrafficDetect);
         Assert.DoesNotContain(lane, taken);
         Bike.transform.position = new Vector3(lane, 0, Bike.transform.position.z);
         Enemy.transform.position = new Vector3(Enemy.transform.position.x, 0, Bike.transform.position.z + 10);

@@ -208,7 +208,7 @@ public class AIScripts : MonoBehaviour {
 			
 			if(transform.position.x < TargetX)
 			{
-				if(transform.position.x >= TargetX)
+				if(transform.position.x + AiRightLeftSpeed >= TargetX)
 				{
 					TrafficDetect = false;
 				}
@@ -219,7 +219,7 @@ public class AIScripts : MonoBehaviour {
 			if(TargetX < transform.position.x)
 			{
 				
-				if(transform.position.x <= TargetX)
+				if(transform.position.x - AiRightLeftSpeed <= TargetX)
 				{
 					TrafficDetect=false;
 				}
