@@ -47,6 +47,8 @@ public class RaceTests : Game
         Assert.Equal("FiringOffAnim", Find("Gun").GetComponent<Animation>().clip.name);
         Do("hold F", "wait 0.3");
         Assert.NotEmpty(Active("Bullet"));
+        Do("press P", "release F", "press R", "wait 1.5");
+        Assert.Empty(Active("Bullet"));
     }
 
     [Fact]

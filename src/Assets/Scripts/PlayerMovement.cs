@@ -215,6 +215,14 @@ public class PlayerMovement : MonoBehaviour
         }
     }
 
+    void Update () {
+        //the key-up is read every frame too: FixedUpdate misses it in a frame with no physics step
+        if (Input.GetKeyUp(KeyCode.F))
+        {
+            FireHo = false;
+        }
+    }
+
     void RemoveFire()
     {
         Fire.gameObject.SetActive(false);
