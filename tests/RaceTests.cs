@@ -47,8 +47,9 @@ public class RaceTests : Game
         Assert.Equal("FiringOffAnim", Find("Gun").GetComponent<Animation>().clip.name);
         Do("hold F", "wait 0.3");
         Assert.NotEmpty(Active("Bullet"));
-        Do("press P", "release F", "press R", "wait 1.5");
+        Do("press P", "release F", "press R", "wait 1.2");
         Assert.Empty(Active("Bullet"));
+        Assert.Contains(Engine.Objects, o => o.activeInHierarchy && o.name == "Shell");
     }
 
     [Fact]

@@ -3,7 +3,7 @@ using UnityEngine;
 public class DestoryShell : MonoBehaviour {
 
 	// Use this for initialization
-	void Start () {
+	void OnEnable () {
 		Invoke ("DestroyIt",2);
 	}
 	
@@ -14,7 +14,6 @@ public class DestoryShell : MonoBehaviour {
 
 	void DestroyIt () {
 
-		Invoke ("DestroyIt",1);
 		gameObject.SetActive (false);
 	}
 }
