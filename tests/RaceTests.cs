@@ -25,6 +25,8 @@ public class RaceTests : Game
         Assert.InRange(Bike.transform.position.x, 11.8f, 12.3f);
         Assert.True(Find("BikeModel").transform.rotation.z < -0.1f);
         Assert.True(camera.transform.rotation.z > 0.1f);
+        Do("tilt 0.05");
+        Assert.Equal(0.05f, camera.transform.rotation.z, 3);
         Do("tilt 0", "hold LeftArrow", "wait 1");
         Assert.InRange(Bike.transform.position.x, 7.7f, 8.2f);
         Assert.Equal(0, camera.transform.rotation.z);

@@ -1,5 +1,5 @@
 // Stand-in for Unity's math types (not Unity's code): Vector3, Quaternion (Euler in degrees, applied
-// z, then x, then y), Color and Random, with only the members that the scripts and the player call.
+// z, then x, then y), Color, Random and Mathf, with only the members that the scripts and the player call.
 using System;
 
 namespace UnityEngine
@@ -123,6 +123,14 @@ namespace UnityEngine
         public static float Range(float min, float max)
         {
             return min + (float)generator.NextDouble() * (max - min);
+        }
+    }
+
+    public static class Mathf
+    {
+        public static float Clamp(float value, float min, float max)
+        {
+            return Math.Clamp(value, min, max);
         }
     }
 }

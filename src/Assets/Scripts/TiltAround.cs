@@ -18,7 +18,7 @@ public class TiltAround : MonoBehaviour
         {
             if (transform.rotation.z >= -0.12f && transform.rotation.z <= 0.12f)
             {
-                localRotation.z = Input.acceleration.x;
+                localRotation.z = Mathf.Clamp(Input.acceleration.x, -0.12f, 0.12f);
             }
         }
         if (Input.acceleration.x == 0)
