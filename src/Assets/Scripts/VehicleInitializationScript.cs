@@ -110,7 +110,6 @@ public class VehicleInitializationScript : MonoBehaviour
             if(rand == 2)
             {
                 AIScripts.Lines[On] = false;
-                AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType5();
