@@ -52,6 +52,8 @@ public class RaceTests : Game
         Do("press P", "release F", "press R", "wait 1.2");
         Assert.Empty(Active("Bullet"));
         Assert.Contains(Engine.Objects, o => o.activeInHierarchy && o.name == "Shell");
+        Do("press P", "hold F", "press R", "wait 0.3");
+        Assert.NotEmpty(Active("Bullet"));
     }
 
     [Fact]

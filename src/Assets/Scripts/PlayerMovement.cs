@@ -216,7 +216,11 @@ public class PlayerMovement : MonoBehaviour
     }
 
     void Update () {
-        //the key-up is read every frame too: FixedUpdate misses it in a frame with no physics step
+        //the key-down and key-up are read every frame too: FixedUpdate misses them in a frame with no physics step
+        if (Input.GetKeyDown(KeyCode.F))
+        {
+            FireHo = true;
+        }
         if (Input.GetKeyUp(KeyCode.F))
         {
             FireHo = false;
