@@ -43,7 +43,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType1; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType1);
+				GameObject obj = Instantiate(pooledObjectType1);
 				obj.SetActive (false);
 				pooledObjectsType1.Add(obj);
 			}
@@ -55,7 +55,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType2; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType2);
+				GameObject obj = Instantiate(pooledObjectType2);
 				obj.SetActive (false);
 				pooledObjectsType2.Add(obj);
 			}
@@ -67,7 +67,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType3; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType3);
+				GameObject obj = Instantiate(pooledObjectType3);
 				obj.SetActive (false);
 				pooledObjectsType3.Add(obj);
 			}
@@ -79,7 +79,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType4; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType4);
+				GameObject obj = Instantiate(pooledObjectType4);
 				obj.SetActive (false);
 				pooledObjectsType4.Add(obj);
 			}
@@ -91,7 +91,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType5; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType5);
+				GameObject obj = Instantiate(pooledObjectType5);
 				obj.SetActive (false);
 				pooledObjectsType5.Add(obj);
 			}
@@ -103,7 +103,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType6; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType6);
+				GameObject obj = Instantiate(pooledObjectType6);
 				obj.SetActive (false);
 				pooledObjectsType6.Add(obj);
 			}
@@ -115,7 +115,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 			for(int i=0; i< pooledAmountType7; i++)
 			{
-				GameObject obj = (GameObject)Instantiate(pooledObjectType7);
+				GameObject obj = Instantiate(pooledObjectType7);
 				obj.SetActive (false);
 				pooledObjectsType7.Add(obj);
 			}
@@ -135,7 +135,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType1);
+			GameObject obj = Instantiate(pooledObjectType1);
 			pooledObjectsType1.Add (obj);
 			return obj;
 		}
@@ -155,7 +155,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType2);
+			GameObject obj = Instantiate(pooledObjectType2);
 			pooledObjectsType2.Add (obj);
 			return obj;
 		}
@@ -175,7 +175,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType3);
+			GameObject obj = Instantiate(pooledObjectType3);
 			pooledObjectsType3.Add (obj);
 			return obj;
 		}
@@ -195,7 +195,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType4);
+			GameObject obj = Instantiate(pooledObjectType4);
 			pooledObjectsType4.Add (obj);
 			return obj;
 		}
@@ -215,7 +215,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType5);
+			GameObject obj = Instantiate(pooledObjectType5);
 			pooledObjectsType5.Add (obj);
 			return obj;
 		}
@@ -235,7 +235,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType6);
+			GameObject obj = Instantiate(pooledObjectType6);
 			pooledObjectsType6.Add (obj);
 			return obj;
 		}
@@ -255,7 +255,7 @@ public class AiCarPoolerScript : MonoBehaviour
 			
 		if(willGrow)
 		{
-			GameObject obj = (GameObject)Instantiate(pooledObjectType7);
+			GameObject obj = Instantiate(pooledObjectType7);
 			pooledObjectsType7.Add (obj);
 			return obj;
 		}
