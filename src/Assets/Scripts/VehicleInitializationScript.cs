@@ -31,44 +31,44 @@ public class VehicleInitializationScript : MonoBehaviour
         {
             VehiclesFlag = false;
             int rand = Random.Range(0, 11);
-            int On = 0;
+            int One = 0;
             int Two = 1;
             int Three = 2;
             int rand2 = Random.Range(0, 4);
             // choose lane for different calls
             if(rand2 == 0)
             {
-                On = 1;
+                One = 1;
                 Two = 0;
                 Three = 3;
             }
             if(rand2 == 1)
             {
-                On = 0;
+                One = 0;
                 Two = 1;
                 Three = 2;
             }
             if(rand2 == 2)
             {
-                On = 1;
+                One = 1;
                 Two = 2;
                 Three = 3;
             }
             if(rand2 == 3)
             {
-                On = 0;
+                One = 0;
                 Two = 2;
                 Three = 3;
             }
             // cases
             if(rand == 0)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType21();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType2();
@@ -86,12 +86,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 1)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType3();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType17();
@@ -109,11 +109,11 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 2)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType5();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[2] = ObjectPoolerScript.current.GetPooledObjectType7();
@@ -127,12 +127,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 3)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType7();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType8();
@@ -150,12 +150,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 4)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType12();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType13();
@@ -173,12 +173,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 5)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType15();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType16();
@@ -196,12 +196,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 6)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType18();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType19();
@@ -219,12 +219,12 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 7)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.Lines[Three] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType21();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType22();
@@ -242,11 +242,11 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 8)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType1();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType23();
@@ -260,11 +260,11 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 9)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType2();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType3();
@@ -278,11 +278,11 @@ public class VehicleInitializationScript : MonoBehaviour
             }
             if(rand == 10)
             {
-                AIScripts.Lines[On] = false;
+                AIScripts.Lines[One] = false;
                 AIScripts.Lines[Two] = false;
                 AIScripts.CalculateData = true;
                 obj[0] = ObjectPoolerScript.current.GetPooledObjectType13();
-                obj[0].transform.position = new Vector3(spawner[On].transform.position.x, 0, spawner[On].transform.position.z);
+                obj[0].transform.position = new Vector3(spawner[One].transform.position.x, 0, spawner[One].transform.position.z);
                 obj[0].transform.rotation = Quaternion.Euler(0, 0, 0);
                 obj[0].SetActive(true);
                 obj[1] = ObjectPoolerScript.current.GetPooledObjectType16();
