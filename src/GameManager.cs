@@ -236,7 +236,7 @@ public class GameManager : MonoBehaviour {
 		GameOverPanel.gameObject.SetActive(false);
 		PlayerMovement.speed = 20f;
 		ScoreManager.GameOver = false;
-		for(int i=0; i<4; i++)
+		for(int i=0; i<AIScripts.Lines.Length; i++)
 		{
 			AIScripts.Lines[i] = false;
 		}
@@ -254,7 +254,7 @@ public class GameManager : MonoBehaviour {
 		LoadImage.gameObject.SetActive(true);
 		PlayerMovement.speed = 20f;
 		ScoreManager.GameOver = false;
-		for(int i=0; i<4; i++)
+		for(int i=0; i<AIScripts.Lines.Length; i++)
 		{
 			AIScripts.Lines[i] = false;
 		}

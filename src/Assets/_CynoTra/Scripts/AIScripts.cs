@@ -39,7 +39,7 @@ public class AIScripts : MonoBehaviour {
 		GetComponent<Collider>().isTrigger = true;
 		rb.velocity = new Vector3 (0f,0f,AiSpeed);
 		
-		for (int i=0;i<4;i++)
+		for (int i=0;i<Lines.Length;i++)
 		{
 			Lines[i]=true;
 		}
@@ -60,7 +60,7 @@ public class AIScripts : MonoBehaviour {
 		GetComponent<Collider>().isTrigger = true;
 		rb.velocity = new Vector3 (0f,0f,AiSpeed);
 		
-		for (int i=0;i<4;i++)
+		for (int i=0;i<Lines.Length;i++)
 		{
 			Lines[i]=true;
 		}
@@ -165,7 +165,7 @@ public class AIScripts : MonoBehaviour {
 			
 			CalculateData = false;
 			
-			for(int i=0;i<4;i++)
+			for(int i=0;i<Lines.Length;i++)
 			{
 				if(Lines[i] == true)
 				{
@@ -173,7 +173,7 @@ public class AIScripts : MonoBehaviour {
 				}
 			}
 			
-			for(int i=0;i<4;i++)
+			for(int i=0;i<Lines.Length;i++)
 			{
 				Lines[i]=true;
 			}
